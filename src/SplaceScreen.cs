@@ -30,13 +30,19 @@ public class SplaceScreen : MonoBehaviour
 	{
 		StartCoroutine(checkInternetConnection((isConnected) =>
 		{  
+			Action loadScores = () =>
+			{
+				GameServiceManager.LoadLocalUserScore("Leaderboard_A", OnLocalUserScoreLoaded_Arcade);
+				GameServiceManager.LoadLocalUserScore("Leaderboard_C", OnLocalUserScoreLoaded_Classic);
+				GameServiceManager.LoadLocalUserScore("Leaderboard_R", OnLocalUserScoreLoaded_Relax);
+			};
 			if (!GameServiceManager.IsInitialized())
 			{
+				GameServiceManager.UserLoginSucceeded += loadScores;
 				GameServiceManager.Init();
 			}
-			GameServiceManager.LoadLocalUserScore("Leaderboard_A", OnLocalUserScoreLoaded_Arcade);
-			GameServiceManager.LoadLocalUserScore("Leaderboard_C", OnLocalUserScoreLoaded_Classic);
-			GameServiceManager.LoadLocalUserScore("Leaderboard_R", OnLocalUserScoreLoaded_Relax);
+			else
+				loadScores();
 		}));
 	}   
 	void OnLocalUserScoreLoaded_Arcade(string leaderboardName, IScore score)

@@ -70,8 +70,7 @@ public class UIManager : MonoBehaviour
 		void OnEnable ()
 		{
 				IAPManager.PurchaseCompleted += PurchaseCompletedHandler;
-				// PurchaseCompleted is dropped in OnDisable, while AdsRemoved drops itself once it
-				// fires.
+				// Both are dropped in OnDisable.
 				AdManager.AdsRemoved += AdsRemovedHandler;
 		}
 
@@ -87,6 +86,7 @@ public class UIManager : MonoBehaviour
 		{
 				//Unsetting method
 				IAPManager.PurchaseCompleted -= PurchaseCompletedHandler;
+				AdManager.AdsRemoved -= AdsRemovedHandler;
 		}
 
 		void PurchaseCompletedHandler (IAPProduct product)

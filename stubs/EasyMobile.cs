@@ -13,11 +13,19 @@ namespace EasyMobile
 			public long value { get; set; }
 		}
 
-		static bool initialized;
+		internal static bool initialized;
+		public static event Action UserLoginSucceeded;
 		static Dictionary<string, long> best = new Dictionary<string, long>();
 
 		public static bool IsInitialized() { return initialized; }
-		public static void Init() { initialized = true; }
+		public static void Init() { UnityEngine.PlayerLoop.Run(Login()); }
+
+		static System.Collections.IEnumerator Login()
+		{
+			yield return null;
+			initialized = true;
+			UserLoginSucceeded?.Invoke();
+		}
 
 		public static void ReportScore(string leaderboardName, long score)
 		{
@@ -26,7 +34,7 @@ namespace EasyMobile
 
 		public static void LoadLocalUserScore(string leaderboardName, Action<string, IScore> callback)
 		{
-			callback(leaderboardName, best.ContainsKey(leaderboardName) ? new Score { value = best[leaderboardName] } : null);
+			callback(leaderboardName, initialized && best.ContainsKey(leaderboardName) ? new Score { value = best[leaderboardName] } : null);
 		}
 	}
 

@@ -16,6 +16,7 @@ public class GameTests
 		PlayerLoop.Load();
 		PlayerPrefs.DeleteAll();
 		AdManager.Reset();
+		GameServiceManager.initialized = false;
 		IAPManager.paid = false;
 		Application.loadedLevelName = null;
 		Console.SetOut(output);
@@ -44,6 +45,7 @@ public class GameTests
 		GameServiceManager.ReportScore("Leaderboard_C", 80);
 		Program.BuildSplash(1);
 		Assert.Equal(0, PlayerPrefs.GetInt(Tags.highestArcadeScore));
+		PlayerLoop.Frame();
 		PlayerLoop.Frame();
 		Assert.Equal(120, PlayerPrefs.GetInt(Tags.highestArcadeScore));
 		Assert.Equal(80, PlayerPrefs.GetInt(Tags.highestClassicScore));

@@ -50,11 +50,11 @@ public class SplaceScreen : MonoBehaviour
 		if (score != null)
 		{
 			PlayerPrefs.SetInt(Tags.highestArcadeScore, (int)score.value);
-			Debug.Log("Your\tscore\tis:\t" + score.value);
+			Debug.Log("Your score is: " + score.value);
 		}
 		else
 		{
-			Debug.Log("You\tdon't\thave\tany\tscore\treported\tto\tleaderboard\t" + leaderboardName);
+			Debug.Log("You don't have any score reported to leaderboard " + leaderboardName);
 		}
 	}
 
@@ -63,11 +63,11 @@ public class SplaceScreen : MonoBehaviour
 		if (score != null)
 		{
 			PlayerPrefs.SetInt(Tags.highestRelaxScore, (int)score.value);
-			Debug.Log("Your\tscore\tis:\t" + score.value);
+			Debug.Log("Your score is: " + score.value);
 		}
 		else
 		{
-			Debug.Log("You\tdon't\thave\tany\tscore\treported\tto\tleaderboard\t" + leaderboardName);
+			Debug.Log("You don't have any score reported to leaderboard " + leaderboardName);
 		}
 	}
 
@@ -76,11 +76,11 @@ public class SplaceScreen : MonoBehaviour
 		if (score != null)
 		{
 			PlayerPrefs.SetInt(Tags.highestClassicScore, (int)score.value);
-			Debug.Log("Your\tscore\tis:\t" + score.value);
+			Debug.Log("Your score is: " + score.value);
 		}
 		else
 		{
-			Debug.Log("You\tdon't\thave\tany\tscore\treported\tto\tleaderboard\t" + leaderboardName);
+			Debug.Log("You don't have any score reported to leaderboard " + leaderboardName);
 		}
 	}
 	void Start()

@@ -76,7 +76,7 @@ public class UIManager : MonoBehaviour
 
 		void AdsRemovedHandler ()
 		{
-				Debug.Log ("Ads\twere\tremoved.");
+				Debug.Log ("Ads were removed.");
 				//Unsetting method
 				// This line is to prevent calling this method repeatedly every time OnEnable() is called.
 				AdManager.AdsRemoved -= AdsRemovedHandler;
@@ -100,7 +100,7 @@ public class UIManager : MonoBehaviour
 								//Once remove ad btn is removed , no need for multiple purchase
 								removeBtn.SetActive (false);
 						}
-						Debug.Log ("Sample_Product\twas\tpurchased.\tThe\tuser\tshould\tbe\tgranted\tit\tnow.");
+						Debug.Log ("Sample_Product was purchased. The user should be granted it now.");
 						break;
 				}
 		}

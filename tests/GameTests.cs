@@ -50,7 +50,7 @@ public class GameTests
 		Assert.Equal(120, PlayerPrefs.GetInt(Tags.highestArcadeScore));
 		Assert.Equal(80, PlayerPrefs.GetInt(Tags.highestClassicScore));
 		Assert.Equal(-1, PlayerPrefs.GetInt(Tags.highestRelaxScore, -1));
-		Assert.Contains("leaderboard\tLeaderboard_R", output.ToString());
+		Assert.Contains("leaderboard Leaderboard_R", output.ToString());
 	}
 
 	[Fact]
@@ -77,7 +77,7 @@ public class GameTests
 		Assert.True(AdManager.IsAdRemoved());
 		Assert.Contains("remove-ads hidden", Program.State(menu));
 		Assert.Single(Regex.Matches(output.ToString(), "Ads removed"));
-		Assert.Single(Regex.Matches(output.ToString(), "Ads\twere\tremoved"));
+		Assert.Single(Regex.Matches(output.ToString(), "Ads were removed"));
 		Assert.Contains("remove-ads hidden", Program.State(Program.BuildMenu()));
 	}
 
